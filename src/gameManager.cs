@@ -34,6 +34,15 @@ public class gameManager : MonoBehaviour
 		Debug.Log("1002");
 	}
 
+	void Update()
+	{
+		GuideThumb();
+		if(newNevigation.timerFail)
+		{
+			failBox.SetActive(true);
+		}
+	}
+
 	void GuideThumb()
 	{
 		if(openLevel.loadlevelno == 11 && tap<1)
