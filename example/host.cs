@@ -70,10 +70,7 @@ public static class host
 		StartNew();
 		inside.RemoveAll(g => g.destroyed);
 		foreach(GameObject g in inside)
-		{
-			g.SendMessage("OnTriggerStay", Player().GetComponent<Collider>());
-			Player().SendMessage("OnTriggerStay", g.GetComponent<Collider>());
-		}
+			Trigger("OnTriggerStay", g);
 		foreach(GameObject g in GameObject.All())
 			g.SendMessage("Update");
 		foreach(GameObject g in GameObject.All())
@@ -117,10 +114,7 @@ public static class host
 				break;
 			case "leave":
 				if(inside.Remove(target))
-				{
-					target.SendMessage("OnTriggerExit", Player().GetComponent<Collider>());
-					Player().SendMessage("OnTriggerExit", target.GetComponent<Collider>());
-				}
+					Trigger("OnTriggerExit", target);
 				break;
 			case "move":
 				Vector3 p = target.transform.position;
@@ -172,14 +166,21 @@ public static class host
 		else if(c.isTrigger)
 		{
 			inside.Add(other);
-			other.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
-			player.SendMessage("OnTriggerEnter", c);
+			Trigger("OnTriggerEnter", other);
 		}
 		else
 		{
 			other.SendMessage("OnCollisionEnter", new Collision { gameObject = player });
 			player.SendMessage("OnCollisionEnter", new Collision { gameObject = other });
 		}
+	}
+
+	// A trigger message on both sides: the other object's scripts, then the player's.
+	static void Trigger(string message, GameObject other)
+	{
+		GameObject player = Player();
+		other.SendMessage(message, player.GetComponent<Collider>());
+		player.SendMessage(message, other.GetComponent<Collider>());
 	}
 
 	// What a player sees: the scene, its shown Texts and dialogs, and where the player and the view
