@@ -42,8 +42,6 @@ public class flappyBird : MonoBehaviour {
 
 	IEnumerator Hold()
 	{
-		int rand = Random.Range(1,10);
-
 		yield return new WaitForSeconds(2.0f);
 
 		failBox.SetActive(true);
@@ -136,7 +134,7 @@ public class flappyBird : MonoBehaviour {
 	void OnCollisionEnter(Collision col) 
 	{
 		// once makes the crash handling run a single time even if more blocker contacts follow.
-		if((col.gameObject.tag == "blocker" && !once))
+		if(col.gameObject.tag == "blocker" && !once)
         {
 			speed = 0f;
 			endFlag = true;

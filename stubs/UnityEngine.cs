@@ -448,16 +448,6 @@ namespace UnityEngine
 		public static Material skybox = new Material();
 	}
 
-	public static class Random
-	{
-		static System.Random random = new System.Random();
-
-		public static int Range(int min, int max)
-		{
-			return random.Next(min, max);
-		}
-	}
-
 	public class WaitForSeconds
 	{
 		public float seconds;
