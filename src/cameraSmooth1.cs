@@ -20,7 +20,7 @@ public class cameraSmooth1 : MonoBehaviour
 		if(!dragonControl.blockerFlag) 
 		{
 			// Early out if we don't have a target
-			if (!(bool)target)
+			if (!target)
 				return;
 
 			var wantedRotationAngle = target.eulerAngles.y;

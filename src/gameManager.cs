@@ -59,7 +59,7 @@ public class gameManager : MonoBehaviour
 	public void Pause()
 	{
 		// Pause is refused while the dragon is at a blocker or the target cannon.
-		if((!dragonControl.blockerFlag) && !dragonControl.targetCannonFlag)
+		if(!dragonControl.blockerFlag && !dragonControl.targetCannonFlag)
 		{
 			pauseFlag = true;
 			pauseDialouge.SetActive(true);

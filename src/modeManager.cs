@@ -13,7 +13,7 @@ public class modeManager : MonoBehaviour {
 	{
 		coinShow.GetComponent<Text>().text = PlayerPrefs.GetInt("coin").ToString();
 		int stat = PlayerPrefs.GetInt("coin")/50;
-		status.GetComponent<Text>().text = ((int)(stat)).ToString();
+		status.GetComponent<Text>().text = stat.ToString();
 
 		if(PlayerPrefs.GetInt("sound") == 0)
 		{
