@@ -23,8 +23,6 @@ public class newNevigation : MonoBehaviour
 	public GameObject timerGM;
 	private bool creatTimer;
 	public static bool timerFail = false;
-	private bool mm;
-	private int aa;
 
 
 	// Use this for initialization
@@ -56,20 +54,20 @@ public class newNevigation : MonoBehaviour
 		// Progress ratio mapped onto the line from -225 to 225. E.g. ratio 0.5 gives 0.5*450-225 =
 		// 0; the marker moves at most 50 units/s.
 		float d1= ((bird1.transform.position.x+40f)/stageDistance);
-		float x = Mathf.MoveTowards(b1.transform.localPosition.x, (d1*totalLine)-225f, Time.deltaTime*50);
+		float x1 = Mathf.MoveTowards(b1.transform.localPosition.x, (d1*totalLine)-225f, Time.deltaTime*50);
 
 		// Markers stop updating once they reach the right end at 225.
 		if(b1.transform.localPosition.x <= 225)
 		{
-			b1.transform.localPosition = new Vector3(x, b1.transform.localPosition.y, b1.transform.localPosition.z);
+			b1.transform.localPosition = new Vector3(x1, b1.transform.localPosition.y, b1.transform.localPosition.z);
 		}
 
 		float d2 = ((bird2.transform.position.x+40f)/stageDistance);
-		float y = Mathf.MoveTowards(b2.transform.localPosition.x, (d2*totalLine)-225f, Time.deltaTime*50);
+		float x2 = Mathf.MoveTowards(b2.transform.localPosition.x, (d2*totalLine)-225f, Time.deltaTime*50);
 
 		if(b2.transform.localPosition.x <= 225)
 		{
-			b2.transform.localPosition = new Vector3(y, b2.transform.localPosition.y, b2.transform.localPosition.z);
+			b2.transform.localPosition = new Vector3(x2, b2.transform.localPosition.y, b2.transform.localPosition.z);
 		}
 	}
 
