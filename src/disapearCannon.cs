@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class disapearCannon : MonoBehaviour 
 {
-	private int i;
+	private int frameCount;
 	public GameObject gm;
 	private BoxCollider bx;
 	private bool holdDisapear;
@@ -21,9 +21,9 @@ public class disapearCannon : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		// i counts frames, so the blink period depends on frame rate; at 60 fps one toggle is
+		// Counted in frames, so the blink period depends on frame rate; at 60 fps one toggle is
 		// about 1.3 s.
-		if(i%80 == 0 && !holdDisapear)
+		if(frameCount%80 == 0 && !holdDisapear)
 		{
 			if(gm.activeInHierarchy)
 			{
@@ -37,7 +37,7 @@ public class disapearCannon : MonoBehaviour
 			}
 		}
 
-		i++;
+		frameCount++;
 	}
 
 	void OnTriggerStay(Collider col)
