@@ -24,7 +24,7 @@ public abstract class game
 
 	internal static bool Shown(string name)
 	{
-		return GameObject.All().Exists(g => g.name == name);
+		return Find(name) != null;
 	}
 
 	internal static string Label(string name)
